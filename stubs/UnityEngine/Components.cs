@@ -36,15 +36,14 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Impulse }
+    public enum ForceMode { Impulse }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity;
         public float mass = 1f;
 
-        public void AddForce(Vector3 force, ForceMode mode) =>
-            velocity += force / mass * (mode == ForceMode.Impulse ? 1f : Time.deltaTime);
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass;
     }
 
     public class Camera : Behaviour

@@ -121,7 +121,7 @@ namespace UnityEngine
             if (self.isTrigger || other.isTrigger)
                 self.gameObject.Send("OnTriggerEnter", other);
             else
-                self.gameObject.Send("OnCollisionEnter", new Collision { collider = other });
+                self.gameObject.Send("OnCollisionEnter", new Collision());
         }
 
         /// <summary>The gizmo pass: every behaviour draws as if selected.</summary>
@@ -142,7 +142,7 @@ namespace UnityEngine
         public static float time => (float)(Engine.frameCount * 0.02);
     }
 
-    public enum KeyCode { None, E, F, LeftShift }
+    public enum KeyCode { E, F, LeftShift }
 
     /// <summary>Keys, buttons and axes by name, as the host says they are held in this frame.</summary>
     public static class Input

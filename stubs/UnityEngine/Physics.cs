@@ -9,7 +9,6 @@ namespace UnityEngine
 
     public class Collision
     {
-        public Collider collider;
     }
 
     public static class Physics
