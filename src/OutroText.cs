@@ -84,10 +84,10 @@ public class OutroText : MonoBehaviour
                 break;
             case 14:
                 fadeout.SetActive(true);
+                continueButtonText.text = "Exit";
                 break;
             // Quitting takes one more Advance call after the fadeout is shown.
             case 15:
-                continueButtonText.text = "Exit";
                 // Quit is ignored in the editor, so play mode stays on the Exit label.
                 Application.Quit();
                 break;

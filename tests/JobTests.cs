@@ -64,7 +64,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Outro_dialogue_runs_to_the_fadeout_then_the_button_reads_exit_and_the_game_quits()
+    public void Outro_dialogue_runs_to_the_fadeout_with_the_button_reading_exit_then_the_game_quits()
     {
         Load("OutroText");
         Wait(1f);
@@ -75,10 +75,9 @@ public class JobTests : Play
         for (int advance = 1; advance <= 14; advance++)
             Click("Advance");
         Assert.NotNull(Find("fadeout"));
-        Assert.Equal("Continue", Text("Continue button"));
+        Assert.Equal("Exit", Text("Continue button"));
         Assert.False(Engine.Quitting);
         Click("Advance");
-        Assert.Equal("Exit", Text("Continue button"));
         Assert.True(Engine.Quitting);
     }
 
