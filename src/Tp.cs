@@ -8,7 +8,7 @@ public class Tp : MonoBehaviour
     {
         if (collision.CompareTag("Player"))
         {
-            Debug.Log((collision).name );
+            Debug.Log(collision.name);
             // Any collider tagged Player must carry PlayerMovement, or the next line throws.
             PlayerMovement playercode = collision.GetComponent<PlayerMovement>();
             playercode.ForcePosition(teleportTo.transform.position);
